@@ -1,0 +1,134 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Windows;
+using Prism.Ioc;
+using Prism.Services.Dialogs;
+using Prism.Unity;
+using Daltevia.Views;
+using System.Diagnostics;
+using Daltevia.ViewModels;
+using MahApps.Metro.Controls.Dialogs;
+using MahApps.Metro.Controls;
+
+namespace Daltevia
+{
+    public partial class App : PrismApplication
+    {
+        protected override Window CreateShell()
+        {
+            return Container.Resolve<ShellWindow>();
+        }
+
+        protected override async void OnInitialized()
+        {
+            var shell = Container.Resolve<ShellWindow>();
+            shell.Title = this.Resources["TitleName"] as string;
+            if (!DataHelper.initConfig())
+            {
+# if !DEBUG
+                await FormHelper.ShowMetroMessage("Ошибка", "Файл конфигурации не обнаружен");
+                Current.Shutdown(-1);
+#endif
+            }
+            bool manualSetup = (bool)this.Resources["ManualSetup"];
+            bool setupByNetwork = (bool)this.Resources["SetupByNetwork"];
+
+            if (manualSetup)
+            {
+                try
+                {
+                    if (setupByNetwork)
+                    {
+                        await Container.Resolve<DevelopHub>().Connect(DataHelper.posInfo.Value.HubAddr);
+                    }
+                    else
+                    {
+                        Container.Resolve<DevelopHub>().UseFiddlerProxy();
+                        await Container.Resolve<DevelopHub>().Connect();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Debug.WriteLine(ex.Message);
+                    MessageBox.Show(string.Format("Не удалось подключиться к серверу {0}", DataHelper.posInfo.Value.HubAddr), "Ошибка подключения");
+#                   if !DEBUG
+                    Current.Shutdown(-1);
+#                   endif
+                    return;
+                }
+                //setup?
+                if (!DataHelper.posInfo.Value.Initalized)
+                {
+                    await Container.Resolve<IDialogService>().ShowDialogAsync("SetupDialog");
+                    return;
+                }
+            }
+
+            
+            
+
+            shell.dualScreen = Container.Resolve<DualWindow>();
+            base.OnInitialized();
+        }
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            DataHelper.posInfo.PropertyChanged += (o, v) =>
+            {
+                if (v.PropertyName == "Value")
+                {
+                    DalteviaHub.PosInfo pi = DataHelper.posInfo.Value;
+                    Resources["PosName"] = pi.PosName;
+                    Resources["StoreModeMax"] = pi.PosMode == DalteviaHub.PosMode.Senior;
+                }
+            };
+
+            DataHelper.storeInfo.PropertyChanged += (o, v) =>
+            {
+                if (v.PropertyName == "Value")
+                {
+                    DalteviaHub.StoreInfo si = DataHelper.storeInfo.Value;
+                    Resources["ThemeColor"] = FormHelper.GetBrushFromHex(si.StoreThemeColor);
+                    Resources["BusinessDate"] = string.Format("营业日：{0}", si.BusinessDate.ToShortDateString());
+                    Resources["StoreName"] = si.StoreName;
+                    Resources["Tel"] = string.Format("电话 : {0}", si.Tel);
+                    Resources["Slogan"] = si.Slogan;
+                }
+            };
+
+            base.OnStartup(e);
+        }
+
+        protected override void RegisterTypes(IContainerRegistry containerRegistry)
+        {
+            //shell
+            containerRegistry.RegisterForNavigation<ShellWindow>();
+
+            //forms
+            containerRegistry.RegisterDialog<NotificationDialogPage, NotificationDialogViewModel>("NotificationDialog");
+
+            //views
+            containerRegistry.RegisterForNavigation<SettingsPage>();
+            containerRegistry.RegisterForNavigation<NotificationDialogPage>();
+            containerRegistry.Register<FindPrinterDialog>();
+            containerRegistry.Register<AddNewItemDialog>();
+
+            //user pages
+            containerRegistry.RegisterForNavigation<SetupPage>();
+            containerRegistry.RegisterForNavigation<DualWindow>();
+            containerRegistry.RegisterForNavigation<SalesPage>();
+            containerRegistry.RegisterForNavigation<SalesDetailPage>();
+            containerRegistry.RegisterForNavigation<SetupStorePage>();
+            containerRegistry.RegisterForNavigation<SetupPrinterPage>();
+            containerRegistry.Register<NewTableSetup>();
+            containerRegistry.Register<PosSetup>();
+            containerRegistry.Register<FindPrinterDialog>();
+
+            containerRegistry.Register<DevelopHub>();
+            //dual screen
+            containerRegistry.RegisterForNavigation<MainPage>();
+
+            containerRegistry.RegisterForNavigation<ReportPage>();
+        }
+    }
+}

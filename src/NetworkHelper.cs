@@ -1,0 +1,6 @@
+namespace Daltevia
+{
+    internal class NetworkHelper
+    {
+    }
+}

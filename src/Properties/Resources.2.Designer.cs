@@ -1,0 +1,4 @@
+namespace Daltevia.Properties {
+    public partial class Resources {
+    }
+}

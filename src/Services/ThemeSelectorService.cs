@@ -1,0 +1,82 @@
+using System.Linq;
+using MahApps.Metro;
+using Microsoft.Win32;
+
+using Daltevia.Constants;
+using Daltevia.Contracts.Services;
+using Daltevia.Models;
+using Daltevia.Properties;
+
+namespace Daltevia.Services
+{
+    public class ThemeSelectorService : IThemeSelectorService
+    {
+        private const string SelectedAppThemeKey = "SelectedAppTheme";
+
+        /// <summary>
+        /// Uses the saved theme name only when it is present and parses as an AppTheme; otherwise
+        /// falls back to Default.
+        /// </summary>
+        public void InitializeTheme()
+        {
+            AppTheme savedTheme;
+            if (Settings.Default.PropertyValues[SelectedAppThemeKey]?.PropertyValue != null && System.Enum.TryParse(Settings.Default.PropertyValues[SelectedAppThemeKey].PropertyValue.ToString(), out savedTheme))
+            {
+                SetTheme(savedTheme);
+            }
+            else
+            {
+                SetTheme(GetDefaultTheme());
+            }
+        }
+
+        /// <summary>
+        /// Default does nothing here: no theme is applied and nothing is saved, so the previously
+        /// stored choice stays in settings.
+        /// </summary>
+        public void SetTheme(AppTheme theme)
+        {
+            if (theme != AppTheme.Default)
+            {
+                // Registers the theme's dictionary once per name, e.g. Dark maps to
+                // "/Resources/Theme.Dark.xaml".
+                if (ThemeManager.AppThemes.All(a => a.Name != theme.ToString()))
+                {
+                    ThemeManager.AddAppTheme(theme.ToString(), new System.Uri("/Resources/Theme." + theme.ToString() + ".xaml", System.UriKind.Relative));
+                }
+
+                Theme currentTheme = ThemeManager.GetAppTheme(theme.ToString());
+                // The first registered theme with a different name is passed as the one being
+                // replaced.
+                Theme otherTheme = ThemeManager.AppThemes.FirstOrDefault(a => a.Name != theme.ToString());
+                ThemeManager.ChangeAppTheme(System.Windows.Application.Current, currentTheme, otherTheme);
+                // Stored by enum name so InitializeTheme can parse it back on the next start.
+                Settings.Default.PropertyValues[SelectedAppThemeKey].PropertyValue = theme.ToString();
+                Settings.Default.Save();
+            }
+        }
+
+        /// <summary>
+        /// Light is checked before Dark; if neither has resources, Default is reported.
+        /// </summary>
+        public AppTheme GetCurrentTheme()
+        {
+            if (ThemeManager.GetAppTheme(AppTheme.Light.ToString()).Resources.Count > 0)
+            {
+                return AppTheme.Light;
+            }
+
+            if (ThemeManager.GetAppTheme(AppTheme.Dark.ToString()).Resources.Count > 0)
+            {
+                return AppTheme.Dark;
+            }
+
+            return AppTheme.Default;
+        }
+
+        private AppTheme GetDefaultTheme()
+        {
+            return AppTheme.Default;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Daltevia.Constants;
+using Daltevia.Views;
+using Prism.Commands;
+using Prism.Mvvm;
+using Prism.Regions;
+using System.Collections.ObjectModel;
+using System.Windows.Input;
+
+namespace Daltevia.ViewModels
+{
+    public partial class SetupPrinterViewModel : BindableBase
+    {
+        public ICommand FindPrinterDialogCommand { get; }
+        public ICommand AddNewPrinterCommand { get; }
+
+        /// <summary>
+        /// Each entry is a page; replacing the whole collection raises change notification, while
+        /// edits to it notify through the collection itself.
+        /// </summary>
+        public ObservableCollection<PrinterListViewItemPage> PrinterList { get => printerList; set => SetProperty(ref printerList, value); }
+
+        /// <summary>
+        /// Static and read from localized resources, so it follows the current resource culture.
+        /// </summary>
+        public static string Title { get { return Properties.Resources.SetupPrinterPageTitle; } }
+    }
+}

@@ -1,0 +1,77 @@
+using Daltevia.Constants;
+using Daltevia.Models;
+using PobleHub;
+using PobleHub.Model;
+using Prism.Commands;
+using Prism.Mvvm;
+using Prism.Regions;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace Daltevia.ViewModels
+{
+    public partial class SetupViewModel : BindableBase, INavigationAware
+    {
+        public ICommand ListviewInvokedCommand { get; }
+        public ICommand LoadedCommand { get; }
+        public ICommand UnloadedCommand { get; }
+
+        public PosSetup Selected { get => selected; set => SetProperty(ref selected, value); }
+        /// <summary>
+        /// Read-only; the view sees only what is placed in the backing collection.
+        /// </summary>
+        public ICollection<PosSetupDetails> SelectedDetails { get => selectedDetails; }
+
+        public ICollection<object> GetContentElements { get => menuitems; }
+
+        public ObservableCollection<PosSetup> SetupData { get => dataSource; }
+
+        /// <summary>
+        /// Selects the first setup, so the service must return at least one; an empty list throws
+        /// here.
+        /// </summary>
+        public async void OnNavigatedTo(NavigationContext navigationContext)
+        {
+            var _content = await this.GetData();
+            dataSource = new ObservableCollection<PosSetup>(_content);
+            Selected = dataSource[0];
+        }
+
+         /// <summary>
+         /// Details are fetched one setup at a time, awaiting each call. A null result leaves that
+         /// setup's PosSetupDetails unchanged instead of clearing it.
+         /// </summary>
+         private async Task<IEnumerable<PosSetup>> GetData()
+        {
+            var result = await setupSrv.GetListAsync();
+            foreach (var order in result)
+            {
+                var details = await setupSrv.GetSetupDetailsAsync(order.SetupId);
+                if (details != null)
+                {
+                    order.PosSetupDetails = details.ToArray();
+                }
+            }
+
+            return result;
+        }
+
+        public void OnNavigatedFrom(NavigationContext navigationContext)
+        {
+        }
+
+        /// <summary>
+        /// Always true, so Prism keeps one instance and refreshes it on each visit.
+        /// </summary>
+        public bool IsNavigationTarget(NavigationContext navigationContext)
+        {
+            return true;
+        }
+    }
+}

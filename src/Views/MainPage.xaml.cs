@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+namespace Daltevia.Views
+{
+    public partial class MainPage : UserControl
+    {
+        /// <summary>
+        /// Code-behind only runs InitializeComponent.
+        /// </summary>
+        public MainPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using MahApps.Metro.Controls;
+using System.Windows.Markup;
+using MahApps.Metro.Controls.Dialogs;
+
+namespace Daltevia.Views
+{
+    public partial class PosSetup : MetroWindow
+    {
+        public PosSetup()
+        {
+            InitializeComponent();
+        }
+
+        public void NumberValidationTextBox(object sender, TextCompositionEventArgs e)
+        {
+
+            System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("[^0-9]+");
+
+            // Marks typed input containing any non-digit as handled, which rejects it, so only 0-9
+            // gets through. Pasted text does not pass through this handler.
+            e.Handled = regex.IsMatch(e.Text);
+
+        }
+    }
+}

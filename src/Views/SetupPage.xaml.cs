@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+namespace Daltevia.Views
+{
+    public partial class SetupPage : UserControl
+    {
+        /// <summary>
+        /// Code-behind only runs InitializeComponent.
+        /// </summary>
+        public SetupPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
