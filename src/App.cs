@@ -9,6 +9,10 @@ using System.Diagnostics;
 using Daltevia.ViewModels;
 using MahApps.Metro.Controls.Dialogs;
 using MahApps.Metro.Controls;
+using Microsoft.Extensions.Configuration;
+using Daltevia.Contracts.Services;
+using Daltevia.Models;
+using Daltevia.Services;
 
 namespace Daltevia
 {
@@ -21,7 +25,8 @@ namespace Daltevia
 
         protected override async void OnInitialized()
         {
-            var shell = Container.Resolve<ShellWindow>();
+            var shell = (ShellWindow)MainWindow;
+            Container.Resolve<IThemeSelectorService>().InitializeTheme();
             shell.Title = this.Resources["TitleName"] as string;
             if (!DataHelper.initConfig())
             {
@@ -60,6 +65,8 @@ namespace Daltevia
                 if (!DataHelper.posInfo.Value.Initalized)
                 {
                     await Container.Resolve<IDialogService>().ShowDialogAsync("SetupDialog");
+                    // the new POS is used from the next start
+                    Current.Shutdown();
                     return;
                 }
             }
@@ -68,7 +75,10 @@ namespace Daltevia
             
 
             shell.dualScreen = Container.Resolve<DualWindow>();
+            FormHelper.MaximizeToFirstMonitor(shell);
             base.OnInitialized();
+            FormHelper.MaximizeToSecondaryMonitor(shell.dualScreen);
+            shell.dualScreen.Show();
         }
 
         protected override void OnStartup(StartupEventArgs e)
@@ -101,6 +111,14 @@ namespace Daltevia
 
         protected override void RegisterTypes(IContainerRegistry containerRegistry)
         {
+            RegisterIoc.Container = Container;
+            //services
+            containerRegistry.RegisterSingleton<IThemeSelectorService, ThemeSelectorService>();
+            containerRegistry.Register<ISystemService, SystemService>();
+            containerRegistry.Register<IApplicationInfoService, ApplicationInfoService>();
+            containerRegistry.Register<ISetupService, SetupService>();
+            containerRegistry.RegisterInstance(new ConfigurationBuilder().AddJsonFile(System.IO.Path.Combine(AppContext.BaseDirectory, "appsettings.json")).Build().GetSection(nameof(AppConfig)).Get<AppConfig>()!);
+
             //shell
             containerRegistry.RegisterForNavigation<ShellWindow>();
 
@@ -120,11 +138,13 @@ namespace Daltevia
             containerRegistry.RegisterForNavigation<SalesDetailPage>();
             containerRegistry.RegisterForNavigation<SetupStorePage>();
             containerRegistry.RegisterForNavigation<SetupPrinterPage>();
+            containerRegistry.RegisterForNavigation<SetupOptionPage>();
+            containerRegistry.RegisterForNavigation<OrderPage>();
             containerRegistry.Register<NewTableSetup>();
-            containerRegistry.Register<PosSetup>();
+            containerRegistry.RegisterDialog<PosSetup>("SetupDialog");
             containerRegistry.Register<FindPrinterDialog>();
 
-            containerRegistry.Register<DevelopHub>();
+            containerRegistry.RegisterSingleton<DevelopHub>();
             //dual screen
             containerRegistry.RegisterForNavigation<MainPage>();
 

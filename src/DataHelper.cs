@@ -198,6 +198,8 @@ namespace Daltevia
             {
                 posInfo.Value = pos;
                 storeInfo.Value = db.StoreInfos.FirstOrDefault();
+                items.Value = db.Items.ToList();
+                tableGroup.Value = db.TableGroups.ToList();
                 return true;
             }
             return false;

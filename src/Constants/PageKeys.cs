@@ -6,16 +6,16 @@ namespace Daltevia.Constants
     /// </summary>
     public class PageKeys
     {
-        public const string Main = "Main";
-        public const string Setup = "Setup";
-        public const string Sales = "Sales";
-        public const string SalesDetail = "SalesDetail";
-        public const string Settings = "Settings";
-        public const string SetupStore = "SetupStore";
-        public const string SetupPrinter = "SetupPrinter";
-        public const string SetupOption = "SetupOption";
+        public const string Main = "MainPage";
+        public const string Setup = "SetupPage";
+        public const string Sales = "SalesPage";
+        public const string SalesDetail = "SalesDetailPage";
+        public const string Settings = "SettingsPage";
+        public const string SetupStore = "SetupStorePage";
+        public const string SetupPrinter = "SetupPrinterPage";
+        public const string SetupOption = "SetupOptionPage";
         public const string NotificationDialog = "NotificationDialog";
-        public const string Report = "Report";
-        public const string PrinterListViewItem = "PrinterListViewItem";
+        public const string Report = "ReportPage";
+        public const string PrinterListViewItem = "PrinterListViewItemPage";
     }
 }

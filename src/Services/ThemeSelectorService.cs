@@ -11,8 +11,6 @@ namespace Daltevia.Services
 {
     public class ThemeSelectorService : IThemeSelectorService
     {
-        private const string SelectedAppThemeKey = "SelectedAppTheme";
-
         /// <summary>
         /// Uses the saved theme name only when it is present and parses as an AppTheme; otherwise
         /// falls back to Default.
@@ -20,7 +18,7 @@ namespace Daltevia.Services
         public void InitializeTheme()
         {
             AppTheme savedTheme;
-            if (Settings.Default.PropertyValues[SelectedAppThemeKey]?.PropertyValue != null && System.Enum.TryParse(Settings.Default.PropertyValues[SelectedAppThemeKey].PropertyValue.ToString(), out savedTheme))
+            if (System.Enum.TryParse(Settings.Default.SelectedAppTheme, out savedTheme))
             {
                 SetTheme(savedTheme);
             }
@@ -51,7 +49,7 @@ namespace Daltevia.Services
                 Theme otherTheme = ThemeManager.AppThemes.FirstOrDefault(a => a.Name != theme.ToString());
                 ThemeManager.ChangeAppTheme(System.Windows.Application.Current, currentTheme, otherTheme);
                 // Stored by enum name so InitializeTheme can parse it back on the next start.
-                Settings.Default.PropertyValues[SelectedAppThemeKey].PropertyValue = theme.ToString();
+                Settings.Default.SelectedAppTheme = theme.ToString();
                 Settings.Default.Save();
             }
         }
@@ -61,12 +59,12 @@ namespace Daltevia.Services
         /// </summary>
         public AppTheme GetCurrentTheme()
         {
-            if (ThemeManager.GetAppTheme(AppTheme.Light.ToString()).Resources.Count > 0)
+            if (ThemeManager.GetAppTheme(AppTheme.Light.ToString())?.Resources.Count > 0)
             {
                 return AppTheme.Light;
             }
 
-            if (ThemeManager.GetAppTheme(AppTheme.Dark.ToString()).Resources.Count > 0)
+            if (ThemeManager.GetAppTheme(AppTheme.Dark.ToString())?.Resources.Count > 0)
             {
                 return AppTheme.Dark;
             }

@@ -6,6 +6,9 @@ namespace Daltevia.TemplateSelectors
 {
     public partial class MenuItemTemplateSelector : DataTemplateSelector
     {
+        DataTemplate glyphDataTemplate = null!;
+        DataTemplate imageDataTemplate = null!;
+
         public DataTemplate GlyphDataTemplate { get => glyphDataTemplate; set => glyphDataTemplate = value; }
         public DataTemplate ImageDataTemplate { get => imageDataTemplate; set => imageDataTemplate = value; }
 

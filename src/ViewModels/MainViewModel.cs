@@ -8,6 +8,6 @@ namespace Daltevia.ViewModels
     /// </summary>
     public class MainViewModel : BindableBase
     {
-        public string StoreName { get; set; }
+        public string StoreName { get; set; } = Daltevia.DataHelper.storeInfo.Value?.StoreName ?? "";
     }
 }

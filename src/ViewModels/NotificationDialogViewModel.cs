@@ -10,6 +10,11 @@ namespace Daltevia.ViewModels
     {
         public DelegateCommand<string> CloseDialogCommand { get; }
 
+        public NotificationDialogViewModel()
+        {
+            CloseDialogCommand = new DelegateCommand<string>(CloseDialog);
+        }
+
         string _message = default!;
 
         public string Message

@@ -9,7 +9,6 @@ using System.Windows.Media;
 using MahApps.Metro.Controls;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Xaml.Behaviors.Layout;
 using Prism.Mvvm;
 using Prism.Commands;
 using Prism.Ioc;
@@ -45,7 +44,7 @@ namespace Daltevia.ViewModels
 
         /// <summary>
         /// True only when the current order has at least one detail line. The setter ignores
-        /// assignments, and no change notification is raised for this property.
+        /// assignments; it is raised with Collection.
         /// </summary>
         public bool IsCheckout
         {
@@ -70,7 +69,7 @@ namespace Daltevia.ViewModels
         public ICollection<OrderDetail> Collection
         {
             get { return _collection; }
-            set { SetProperty(ref _collection, value); }
+            set { SetProperty(ref _collection, value); RaisePropertyChanged(nameof(IsCheckout)); }
         }
 
         public bool IsEditMode { get; set;}
@@ -79,7 +78,7 @@ namespace Daltevia.ViewModels
 
         //绑定UI控件
         public StackPanel? GroupList { get; set; }
-        public ICollection<Item>? Source { get; set; }
+        public ICollection<Item>? Source { get => source; set => SetProperty(ref source, value); }
 
         public Item? SelectedGroup{ get; set; }
 
@@ -104,6 +103,7 @@ namespace Daltevia.ViewModels
             IsEditMode = navigationContext.Parameters.ContainsKey("CurrentTable");
             //修改
             GoBackCommand = new DelegateCommand(() => { RegisterIoc.Container.Resolve<IRegionManager>().RequestNavigate("SetupRegion", "SetupOptionPage"); });
+            RaisePropertyChanged(nameof(GoBackCommand));
             //async load
             if (IsEditMode)
             {
@@ -112,7 +112,10 @@ namespace Daltevia.ViewModels
                 CurrentOrder = OrderHelper.GetUnpaidOrder(CurrentTable.StoreTableId);
                 // Null when the table has no unpaid order.
                 Collection = CurrentOrder?.OrderDetails;
-
+                // the hub grants the table to one POS at a time
+                publisher?.Release();
+                publisher = new HubContentPublisher(RegisterIoc.Container.Resolve<DevelopHub>(), "StoreTable" + CurrentTable.StoreTableId);
+                await publisher.Obtain();
             }
 
             // The main window font is switched while this view is shown and reset to Segoe UI in
@@ -198,6 +201,8 @@ namespace Daltevia.ViewModels
         private Order _currentOrder;
 
         private ICollection<OrderDetail> _collection;
+
+        private ICollection<Item>? source;
 
         private GridLength leftWidth;
         private GridLength rightWidth;

@@ -4,12 +4,11 @@ using Prism.Mvvm;
 using Prism.Regions;
 using MahApps.Metro.Controls.Dialogs;
 using Daltevia.Models;
+using Daltevia.Contracts.Services;
+using Prism.Ioc;
 
 namespace Daltevia.ViewModels
 {
-    /// <summary>
-    /// The navigation callbacks and both command handlers have empty bodies.
-    /// </summary>
     public class SettingsViewModel : BindableBase, INavigationAware
     {
         private AppTheme _theme;
@@ -39,6 +38,8 @@ namespace Daltevia.ViewModels
 
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
+            VersionDescription = $"{Properties.Resources.AppDisplayName} - {RegisterIoc.Container.Resolve<IApplicationInfoService>().GetVersion()}";
+            Theme = RegisterIoc.Container.Resolve<IThemeSelectorService>().GetCurrentTheme();
         }
 
         public void OnNavigatedFrom(NavigationContext navigationContext)
@@ -55,10 +56,12 @@ namespace Daltevia.ViewModels
 
         private void OnSetTheme(AppTheme obj)
         {
+            RegisterIoc.Container.Resolve<IThemeSelectorService>().SetTheme(obj);
         }
 
         private void OnPrivacyStatement()
         {
+            RegisterIoc.Container.Resolve<ISystemService>().OpenInWebBrowser(RegisterIoc.Container.Resolve<AppConfig>().PrivacyStatement);
         }
 
         private bool _leftsales;

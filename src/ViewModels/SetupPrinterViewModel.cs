@@ -23,5 +23,23 @@ namespace Daltevia.ViewModels
         /// Static and read from localized resources, so it follows the current resource culture.
         /// </summary>
         public static string Title { get { return Properties.Resources.SetupPrinterPageTitle; } }
+
+        ObservableCollection<PrinterListViewItemPage> printerList = new();
+
+        public SetupPrinterViewModel()
+        {
+            AddNewPrinterCommand = new DelegateCommand(() => AddPrinter(""));
+            FindPrinterDialogCommand = new DelegateCommand(() =>
+            {
+                if (PrinterListViewItemViewModel.FindPrinter() is string path) AddPrinter(path);
+            });
+        }
+
+        void AddPrinter(string path)
+        {
+            var row = new PrinterListViewItemPage();
+            row.DataContext = new PrinterListViewItemViewModel(() => PrinterList.Remove(row)) { PrinterName = "Printer " + (PrinterList.Count + 1), PrinterPath = path };
+            PrinterList.Add(row);
+        }
     }
 }

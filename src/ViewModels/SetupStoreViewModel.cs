@@ -16,5 +16,28 @@ namespace Daltevia.ViewModels
         public string PhoneNumber { get => phoneNumber; set => SetProperty(ref phoneNumber, value); }
         public string ABN { get => aBN; set => SetProperty(ref aBN, value); }
         public string Address { get => address; set => SetProperty(ref address, value); }
+
+        string storeName;
+        string phoneNumber;
+        string aBN;
+        string address;
+
+        public SetupStoreViewModel()
+        {
+            var info = DataHelper.storeInfo.Value;
+            storeName = info.StoreName;
+            phoneNumber = info.Tel;
+            aBN = info.Abn;
+            address = info.Address;
+            SaveComm = new DelegateCommand(() =>
+            {
+                var store = DataHelper.storeInfo.Value;
+                store.StoreName = StoreName;
+                store.Tel = PhoneNumber;
+                store.Abn = ABN;
+                store.Address = Address;
+                DataHelper.SaveStoreInfo(store);
+            });
+        }
     }
 }

@@ -1,7 +1,9 @@
 using Daltevia.Constants;
+using Daltevia.Contracts.Services;
+using Prism.Ioc;
+using System.Collections;
 using Daltevia.Models;
-using PobleHub;
-using PobleHub.Model;
+using DalteviaHub;
 using Prism.Commands;
 using Prism.Mvvm;
 using Prism.Regions;
@@ -32,6 +34,27 @@ namespace Daltevia.ViewModels
 
         public ObservableCollection<PosSetup> SetupData { get => dataSource; }
 
+        readonly ISetupService setupSrv = RegisterIoc.Container.Resolve<ISetupService>();
+        ObservableCollection<PosSetup> dataSource = new();
+        PosSetup selected = null!;
+        readonly ObservableCollection<PosSetupDetails> selectedDetails = new();
+        readonly ICollection<object> menuitems = new List<object>();
+
+        public SetupViewModel()
+        {
+            // opens the invoked setup's page beside the list
+            ListviewInvokedCommand = new DelegateCommand<IList>(items =>
+            {
+                if (items.Count > 0) RegisterIoc.Container.Resolve<IRegionManager>().RequestNavigate(Regions.SetupRegion, ((PosSetup)items[0]!).PageName);
+            });
+            PropertyChanged += (o, e) =>
+            {
+                if (e.PropertyName != nameof(Selected)) return;
+                selectedDetails.Clear();
+                foreach (var detail in Selected?.PosSetupDetails ?? Array.Empty<PosSetupDetails>()) selectedDetails.Add(detail);
+            };
+        }
+
         /// <summary>
         /// Selects the first setup, so the service must return at least one; an empty list throws
         /// here.
@@ -40,6 +63,7 @@ namespace Daltevia.ViewModels
         {
             var _content = await this.GetData();
             dataSource = new ObservableCollection<PosSetup>(_content);
+            RaisePropertyChanged(nameof(SetupData));
             Selected = dataSource[0];
         }
 

@@ -2,16 +2,14 @@ using MahApps.Metro.Controls;
 using Daltevia.Constants;
 using Daltevia.Contracts.Services;
 using Prism.Commands;
+using Prism.Ioc;
 using Prism.Mvvm;
-using Prism.Events;
 using Prism.Regions;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Daltevia.Views;
-using PobleHub;
-using PobleHub.Model;
-using Microsoft.AspNetCore.Hosting;
+using DalteviaHub;
 using Microsoft.Extensions.DependencyInjection;
 using Daltevia.Models;
 
@@ -50,5 +48,60 @@ namespace Daltevia.ViewModels
             _Selected.Tag = PageKeys.Main;
             SelectedMenuItem = _Selected;
         }
+
+        readonly IRegionManager _regionManager = RegisterIoc.Container.Resolve<IRegionManager>();
+
+        IRegionNavigationService _navigationService => _regionManager.Regions[Regions.Main].NavigationService;
+
+        HamburgerMenuItem selectedMenuItem = null!;
+        HamburgerMenuItem selectedOptionsMenuItem = null!;
+
+        readonly HamburgerMenuGlyphItem _Selected = new() { Label = Properties.Resources.ShellMainPage, Glyph = "\uE80F" };
+
+        readonly ObservableCollection<HamburgerMenuItem> menuItems;
+
+        readonly ObservableCollection<HamburgerMenuItem> optionMenuItems = new()
+        {
+            new HamburgerMenuGlyphItem { Label = Properties.Resources.ShellSettingsPage, Glyph = "\uE713", Tag = PageKeys.Settings },
+        };
+
+        public ShellViewModel()
+        {
+            menuItems = new()
+            {
+                _Selected,
+                new HamburgerMenuGlyphItem { Label = Properties.Resources.ShellSalesPage, Glyph = "\uE7BF", Tag = PageKeys.Sales },
+                new HamburgerMenuGlyphItem { Label = Properties.Resources.ShellSetupPage, Glyph = "\uE90F", Tag = PageKeys.Setup },
+                new HamburgerMenuGlyphItem { Label = Properties.Resources.ShellReportPage, Glyph = "\uE9D2", Tag = PageKeys.Report },
+            };
+            LoadedCommand = new DelegateCommand(OnLoaded);
+            // each menu clears the other's selection, so that its entries can be chosen again
+            MenuItemInvokedCommand = new DelegateCommand(() =>
+            {
+                if (SelectedMenuItem == null) return;
+                SelectedOptionsMenuItem = null!;
+                Navigate(SelectedMenuItem);
+            });
+            OptionsMenuItemInvokedCommand = new DelegateCommand(() =>
+            {
+                if (SelectedOptionsMenuItem == null) return;
+                SelectedMenuItem = null!;
+                Navigate(SelectedOptionsMenuItem);
+            });
+        }
+
+        void Navigate(HamburgerMenuItem item)
+        {
+            _navigationService.Navigate(item.Tag!.ToString()!, null);
+            RaisePropertyChanged(nameof(GoBackCommand));
+        }
+
+        void OnGoBack()
+        {
+            _navigationService.Journal.GoBack();
+            RaisePropertyChanged(nameof(GoBackCommand));
+        }
+
+        bool CanGoBack() => _navigationService.Journal.CanGoBack;
     }
 }

@@ -1,6 +1,7 @@
 using MahApps.Metro.Controls;
 using System.Windows.Markup;
 using DalteviaHub;
+using System.Windows;
 
 namespace Daltevia.Views
 {
@@ -14,6 +15,11 @@ namespace Daltevia.Views
         public AddNewItemDialog()
         {
             InitializeComponent();
+        }
+
+        void OnOk(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
         }
     }
 }

@@ -20,5 +20,10 @@ namespace Daltevia.Views
         {
             InitializeComponent();
         }
+
+        void OnOk(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
     }
 }

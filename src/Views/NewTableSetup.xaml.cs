@@ -14,6 +14,11 @@ namespace Daltevia.Views
             InitializeComponent();
         }
 
+        void OnOk(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
+
         public string TableName => TableNameBox.Text;
 
         public TableShapeType TableShape

@@ -5,6 +5,7 @@ using System.Windows.Media.Animation;
 using MahApps.Metro.Controls;
 using System.Windows.Markup;
 using MahApps.Metro.Controls.Dialogs;
+using DalteviaHub;
 
 namespace Daltevia.Views
 {
@@ -13,6 +14,24 @@ namespace Daltevia.Views
         public PosSetup()
         {
             InitializeComponent();
+            PosInfo pos = DataHelper.posInfo.Value;
+            PosNameBox.Text = pos.PosName;
+            HubAddrBox.Text = pos.HubAddr;
+            PosModeBox.SelectedIndex = (int)pos.PosMode;
+        }
+
+        /// <summary>
+        /// Saves this POS as set up.
+        /// </summary>
+        void OnOk(object sender, RoutedEventArgs e)
+        {
+            PosInfo pos = DataHelper.posInfo.Value;
+            pos.PosName = PosNameBox.Text;
+            pos.HubAddr = HubAddrBox.Text;
+            pos.PosMode = (PosMode)PosModeBox.SelectedIndex;
+            pos.Initalized = true;
+            DataHelper.SavePosInfo(pos);
+            DialogResult = true;
         }
 
         public void NumberValidationTextBox(object sender, TextCompositionEventArgs e)

@@ -20,5 +20,17 @@ namespace Prism.Regions
             // passed.
             return navigationService.CanNavigate(new Uri(target, UriKind.Relative), null);
         }
+
+        /// <summary>
+        /// Navigates to the target unless it is the page shown now. A NavigationParameters parameter
+        /// is handed to the target.
+        /// </summary>
+        public static void Navigate(this IRegionNavigationService navigationService, string target, object? parameter)
+        {
+            if (navigationService.CanNavigate(target))
+            {
+                navigationService.RequestNavigate(new Uri(target, UriKind.Relative), parameter as NavigationParameters);
+            }
+        }
     }
 }
