@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -21,9 +22,12 @@ namespace Daltevia.Tests
             container.Register(typeof(ISetupService), typeof(SetupService));
             RegisterIoc.Container = container;
             var setup = new SetupViewModel();
+            var raised = new List<string?>();
+            setup.PropertyChanged += (o, e) => raised.Add(e.PropertyName);
             setup.OnNavigatedTo(new NavigationContext(new Uri("SetupPage", UriKind.Relative), null));
             for (int i = 0; i < 100 && setup.Selected == null; i++) await Task.Delay(50);
 
+            Assert.Contains(nameof(SetupViewModel.SetupData), raised);
             Assert.Equal(new[] { "Store", "Printers", "Options" }, setup.SetupData.Select(s => s.Name));
             Assert.Same(setup.SetupData[0], setup.Selected);
             Assert.Equal("SetupStorePage", setup.Selected.PageName);

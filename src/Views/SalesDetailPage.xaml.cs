@@ -1,4 +1,6 @@
+using System.Windows;
 using System.Windows.Controls;
+using DalteviaHub;
 using System.Windows.Markup;
 using Daltevia.ViewModels;
 
@@ -15,6 +17,16 @@ namespace Daltevia.Views
             var viewModel = (SalesDetailViewModel)DataContext;
             viewModel.GroupList = GroupPanel;
             viewModel.ItemGrid = ItemPanel;
+        }
+
+        /// <summary>
+        /// Selects the chosen item and adds it to the table's order.
+        /// </summary>
+        void OnItemChosen(object sender, RoutedEventArgs e)
+        {
+            var viewModel = (SalesDetailViewModel)DataContext;
+            viewModel.SelectedGroup = (Item)((FrameworkElement)sender).DataContext;
+            viewModel.ItemListInvokedCommand.Execute(viewModel);
         }
     }
 }
