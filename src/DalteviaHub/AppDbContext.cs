@@ -49,7 +49,7 @@ namespace DalteviaHub
         /// </summary>
         void Seed()
         {
-            PosInfos.Add(new PosInfo { PosName = "POS 1", HubAddr = DevelopHub.DevelopAddr });
+            PosInfos.Add(new PosInfo { PosName = "1", HubAddr = DevelopHub.DevelopAddr });
             StoreInfos.Add(new StoreInfo { StoreName = "Daltevia", Slogan = "Welcome", BusinessDate = DateTime.Today });
             AbcRecs.Add(new AbcRec { AbcRecId = (int)NumberRecType.ItemId, CurrentNumber = 1 });
             Categories.Add(new Category { Name = "Default" });
