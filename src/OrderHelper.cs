@@ -22,16 +22,16 @@ namespace Daltevia
         {
             using AppDbContext db = new();
             order ??= new Order { StoreTableId = table.StoreTableId };
+            db.Orders.Attach(order);
             order.OrderDetails.Add(new OrderDetail { ItemId = item.ItemId, Quantity = 1, UnitPrice = item.UnitPrice });
-            db.Orders.Update(order);
             await db.SaveChangesAsync();
         }
 
         public static void Settle(Order order)
         {
             using AppDbContext db = new();
+            db.Orders.Attach(order);
             order.IsPaid = true;
-            db.Orders.Update(order);
             db.SaveChanges();
         }
     }

@@ -16,9 +16,16 @@ namespace DalteviaHub
         /// </summary>
         public static string DbPath { get; set; } = Environment.GetEnvironmentVariable("DALTEVIA_DB") ?? Path.Combine(AppContext.BaseDirectory, "daltevia.db");
 
+        static string? createdPath;
+
+        /// <summary>
+        /// The first context on a database file makes it; the others use it as it is.
+        /// </summary>
         public AppDbContext()
         {
+            if (createdPath == DbPath) return;
             if (Database.EnsureCreated()) Seed();
+            createdPath = DbPath;
         }
 
         public DbSet<PosInfo> PosInfos => Set<PosInfo>();
