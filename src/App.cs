@@ -33,6 +33,7 @@ namespace Daltevia
 # if !DEBUG
                 await FormHelper.ShowMetroMessage("Ошибка", "Файл конфигурации не обнаружен");
                 Current.Shutdown(-1);
+                return;
 #endif
             }
             bool manualSetup = (bool)this.Resources["ManualSetup"];
@@ -95,7 +96,7 @@ namespace Daltevia
 
             DataHelper.storeInfo.PropertyChanged += (o, v) =>
             {
-                if (v.PropertyName == "Value")
+                if (v.PropertyName == "Value" && DataHelper.storeInfo.Value != null)
                 {
                     DalteviaHub.StoreInfo si = DataHelper.storeInfo.Value;
                     Resources["ThemeColor"] = FormHelper.GetBrushFromHex(si.StoreThemeColor);

@@ -51,6 +51,11 @@ namespace Daltevia.Tests
             var saved = db.StoreInfos.Single();
             Assert.Equal("Lotus", saved.StoreName);
             Assert.Equal("51 824 753 556", saved.Abn);
+
+            // with no store row, initConfig leaves no store info; the first save stores one
+            DataHelper.storeInfo.Value = null!;
+            new SetupStoreViewModel { StoreName = "Ginkgo" }.SaveComm.Execute(null);
+            Assert.Equal("Ginkgo", db.StoreInfos.OrderBy(s => s.StoreInfoId).Last().StoreName);
         }
 
         [Fact]

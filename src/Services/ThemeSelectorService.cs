@@ -55,16 +55,17 @@ namespace Daltevia.Services
         }
 
         /// <summary>
-        /// Light is checked before Dark; if neither has resources, Default is reported.
+        /// Light is checked before Dark; if neither is applied to the application, Default is reported.
         /// </summary>
         public AppTheme GetCurrentTheme()
         {
-            if (ThemeManager.GetAppTheme(AppTheme.Light.ToString())?.Resources.Count > 0)
+            var applied = System.Windows.Application.Current.Resources.MergedDictionaries;
+            if (ThemeManager.GetAppTheme(AppTheme.Light.ToString()) is Theme light && applied.Contains(light.Resources))
             {
                 return AppTheme.Light;
             }
 
-            if (ThemeManager.GetAppTheme(AppTheme.Dark.ToString())?.Resources.Count > 0)
+            if (ThemeManager.GetAppTheme(AppTheme.Dark.ToString()) is Theme dark && applied.Contains(dark.Resources))
             {
                 return AppTheme.Dark;
             }

@@ -24,14 +24,14 @@ namespace Daltevia.ViewModels
 
         public SetupStoreViewModel()
         {
-            var info = DataHelper.storeInfo.Value;
+            var info = DataHelper.storeInfo.Value ?? new DalteviaHub.StoreInfo();
             storeName = info.StoreName;
             phoneNumber = info.Tel;
             aBN = info.Abn;
             address = info.Address;
             SaveComm = new DelegateCommand(() =>
             {
-                var store = DataHelper.storeInfo.Value;
+                var store = DataHelper.storeInfo.Value ?? new DalteviaHub.StoreInfo();
                 store.StoreName = StoreName;
                 store.Tel = PhoneNumber;
                 store.Abn = ABN;
