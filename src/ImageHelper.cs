@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Media.Imaging;
 using System.Windows.Resources;
 
-namespace daltevia
+namespace Daltevia
 {
     public static class ImageHelper
     {
