@@ -80,7 +80,7 @@ namespace Daltevia.ViewModels
         public StackPanel? GroupList { get; set; }
         public ICollection<Item>? Source { get => source; set => SetProperty(ref source, value); }
 
-        public Item? SelectedGroup{ get; set; }
+        public Item? SelectedItem{ get; set; }
 
 
         public WrapPanel? ItemGrid { get; set; }
@@ -179,9 +179,9 @@ namespace Daltevia.ViewModels
             
         }
 
-        async void OnItemListInvoked(SalesDetailViewModel n)
+        async void OnItemListInvoked(SalesDetailViewModel viewModel)
         {
-            if (n == null) return;
+            if (viewModel == null) return;
             //wait publish
             while (publisher == null || publisher.IsObtained == false)
             {
@@ -191,7 +191,7 @@ namespace Daltevia.ViewModels
 
             // Uses the state of the view model passed as the command parameter, then reloads the
             // order so the detail list reflects the new item.
-            await OrderHelper.AddNewItem(n.SelectedGroup!, n.CurrentTable, n.CurrentOrder);
+            await OrderHelper.AddNewItem(viewModel.SelectedItem!, viewModel.CurrentTable, viewModel.CurrentOrder);
 
             LoadOrder();
         }

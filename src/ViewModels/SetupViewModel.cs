@@ -74,12 +74,12 @@ namespace Daltevia.ViewModels
          private async Task<IEnumerable<PosSetup>> GetData()
         {
             var result = await setupSrv.GetListAsync();
-            foreach (var order in result)
+            foreach (var setup in result)
             {
-                var details = await setupSrv.GetSetupDetailsAsync(order.SetupId);
+                var details = await setupSrv.GetSetupDetailsAsync(setup.SetupId);
                 if (details != null)
                 {
-                    order.PosSetupDetails = details.ToArray();
+                    setup.PosSetupDetails = details.ToArray();
                 }
             }
 

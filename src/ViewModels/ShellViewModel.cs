@@ -45,8 +45,8 @@ namespace Daltevia.ViewModels
         private async void OnLoaded()
         {
             _navigationService.Navigate(PageKeys.Main, null);
-            _Selected.Tag = PageKeys.Main;
-            SelectedMenuItem = _Selected;
+            mainMenuItem.Tag = PageKeys.Main;
+            SelectedMenuItem = mainMenuItem;
         }
 
         readonly IRegionManager _regionManager = RegisterIoc.Container.Resolve<IRegionManager>();
@@ -56,7 +56,7 @@ namespace Daltevia.ViewModels
         HamburgerMenuItem selectedMenuItem = null!;
         HamburgerMenuItem selectedOptionsMenuItem = null!;
 
-        readonly HamburgerMenuGlyphItem _Selected = new() { Label = Properties.Resources.ShellMainPage, Glyph = "\uE80F" };
+        readonly HamburgerMenuGlyphItem mainMenuItem = new() { Label = Properties.Resources.ShellMainPage, Glyph = "\uE80F" };
 
         readonly ObservableCollection<HamburgerMenuItem> menuItems;
 
@@ -69,7 +69,7 @@ namespace Daltevia.ViewModels
         {
             menuItems = new()
             {
-                _Selected,
+                mainMenuItem,
                 new HamburgerMenuGlyphItem { Label = Properties.Resources.ShellSalesPage, Glyph = "\uE7BF", Tag = PageKeys.Sales },
                 new HamburgerMenuGlyphItem { Label = Properties.Resources.ShellSetupPage, Glyph = "\uE90F", Tag = PageKeys.Setup },
                 new HamburgerMenuGlyphItem { Label = Properties.Resources.ShellReportPage, Glyph = "\uE9D2", Tag = PageKeys.Report },

@@ -25,7 +25,7 @@ namespace Daltevia.Views
         void OnItemChosen(object sender, RoutedEventArgs e)
         {
             var viewModel = (SalesDetailViewModel)DataContext;
-            viewModel.SelectedGroup = (Item)((FrameworkElement)sender).DataContext;
+            viewModel.SelectedItem = (Item)((FrameworkElement)sender).DataContext;
             viewModel.ItemListInvokedCommand.Execute(viewModel);
         }
     }
