@@ -14,6 +14,7 @@ using Prism.Commands;
 using Prism.Ioc;
 using Prism.Regions;
 using Prism.Unity;
+using Daltevia.Constants;
 using Daltevia.Models;
 using DalteviaHub;
 using MahApps.Metro.Controls.Dialogs;
@@ -102,7 +103,7 @@ namespace Daltevia.ViewModels
             // their previous values.
             IsEditMode = navigationContext.Parameters.ContainsKey("CurrentTable");
             //修改
-            GoBackCommand = new DelegateCommand(() => { RegisterIoc.Container.Resolve<IRegionManager>().RequestNavigate("SetupRegion", "SetupOptionPage"); });
+            GoBackCommand = new DelegateCommand(() => { RegisterIoc.Container.Resolve<IRegionManager>().RequestNavigate(Regions.SetupRegion, PageKeys.SetupOption); });
             RaisePropertyChanged(nameof(GoBackCommand));
             //async load
             if (IsEditMode)

@@ -61,8 +61,7 @@ namespace Daltevia.ViewModels
         /// </summary>
         public async void OnNavigatedTo(NavigationContext navigationContext)
         {
-            var _content = await this.GetData();
-            dataSource = new ObservableCollection<PosSetup>(_content);
+            dataSource = new ObservableCollection<PosSetup>(await GetData());
             RaisePropertyChanged(nameof(SetupData));
             Selected = dataSource[0];
         }

@@ -20,7 +20,7 @@ namespace Daltevia.Views
             // leaves the window minimized.
             this.StateChanged += async (o, a) =>
             {
-                if (((MetroWindow)o).WindowState == WindowState.Minimized)
+                if (WindowState == WindowState.Minimized)
                 {
                     switch (await DialogCoordinator.Instance.ShowMessageAsync(this, "退出应用程序", "收银服务将在后台继续运行，如果你再次打开APP，服务将重新开始", MessageDialogStyle.AffirmativeAndNegative))
                     {
